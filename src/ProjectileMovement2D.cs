@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// Only limits lifetime; movement must come from elsewhere.
+/// </summary>
+public class ProjectileMovement2D : MonoBehaviour
+{
+    
+    public float tempoDeVida;
+    float tempoInicial;
+    
+    // Start is called before the first frame update
+    void Start()
+    {
+        tempoInicial = Time.time;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        float tempoAtual = Time.time;
+        // Destroys the object once tempoDeVida has passed since Start.
+        if(tempoAtual - tempoInicial >= tempoDeVida){
+            Destroy(gameObject);
+        }
+    }
+
+   
+}
