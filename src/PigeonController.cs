@@ -11,6 +11,7 @@ public class PigeonController : MonoBehaviour
     public GameObject projetil;
     public float recarga;
     float ultimoTiro;
+    bool apertouTiro;
 
     Animator anim;
 
@@ -22,10 +23,12 @@ public class PigeonController : MonoBehaviour
         ultimoTiro = Time.time;
     }
 
-    /// <summary>
-    /// Input is read in FixedUpdate, so a Fire1 press that falls between physics steps can be
-    /// missed.
-    /// </summary>
+    // Fire1 is read every frame and kept until the next physics step, so no press is missed.
+    void Update()
+    {
+        if (Input.GetButtonDown("Fire1")) apertouTiro = true;
+    }
+
     void FixedUpdate()
     {
         float movimentoX = Input.GetAxisRaw("Horizontal");
@@ -33,8 +36,9 @@ public class PigeonController : MonoBehaviour
 
         // Diagonal input is not normalized, so diagonal speed is about 1.41 times velocidade.
         rgd.velocity = new Vector2(velocidade * movimentoX, velocidade * movimentoY);
-        if (Input.GetButtonDown("Fire1"))
+        if (apertouTiro)
         {
+            apertouTiro = false;
             if (Time.time - ultimoTiro >= recarga)
             {
                 // Only starts the animation; the shot itself comes from Atirar, which an animation

@@ -34,11 +34,11 @@ public class WinController : MonoBehaviour
     void FixedUpdate()
     {
         
-        // Runs every physics step once the target is reached, so the victory sound plays
-        // repeatedly.
+        // Runs every physics step once the target is reached; the victory sound plays once.
         if(scoreManager.GetPontos() >= pontosParaPassarFase){
             venceu = true;
-            audioManager.PlayOneShot(vitoria);
+            if(!aux) audioManager.PlayOneShot(vitoria);
+            aux = true;
             Destroy(EnemySpawn);
             WinFase.SetActive(true);
             Destroy(MisseisPointSpawn);

@@ -38,14 +38,17 @@ public class PigeonTests : SceneTest
         controller.tiro = new AudioClip();
 
         Press("Fire1");
+        Engine.Frame();
         Assert.Empty(anim.triggers);
         Run(0.5f);
         Press("Fire1");
+        Engine.Frame();
         Assert.Equal(new[] { "Attack" }, anim.triggers);
 
         controller.Atirar();
         Assert.Equal(new[] { controller.tiro }, controller.audioManager.played);
         Press("Fire1");
+        Engine.Frame();
         Assert.Single(anim.triggers);
         var shots = UnityEngine.Object.FindObjectsOfType<PomboProjectileMovement2D>();
         Assert.Single(shots);
@@ -59,6 +62,12 @@ public class PigeonTests : SceneTest
         Assert.Equal(Vector2.zero, UnityEngine.Object.FindObjectsOfType<Rigidbody2D>()[2].velocity);
         Run(0.6f);
         Assert.DoesNotContain(shots[0], UnityEngine.Object.FindObjectsOfType<PomboProjectileMovement2D>());
+
+        // At a high frame rate a press can fall in a frame with no physics step.
+        Input.Press("Fire1");
+        Engine.Frame(0.01f);
+        Engine.Frame(0.01f);
+        Assert.Equal(2, anim.triggers.Count);
     }
 
     [Fact]

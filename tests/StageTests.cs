@@ -83,6 +83,7 @@ public class StageTests : SceneTest
         Assert.NotNull(GameObject.Find("WinFase"));
         Assert.Contains(win.vitoria, win.audioManager.played);
         Engine.Frame();
+        Assert.Single(win.audioManager.played);
         Assert.Null(GameObject.Find("EnemySpawnManager"));
         Assert.Null(GameObject.Find("MisseisPointSpawn"));
         Assert.False(controller.enabled);

@@ -30,20 +30,21 @@ namespace UnityEngine
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
-        internal static decimal now;
+        internal static decimal now, fixedTime;
         internal static string activeScene = "", sceneToLoad;
 
-        /// <summary>Runs one frame of 1/50 s: FixedUpdate, a physics step, Update, the due invokes, then destroys and the scene load.</summary>
-        public static void Frame()
+        /// <summary>Runs one frame of seconds (1/50 s by default): FixedUpdate and a physics step for each 1/50 s of game time it completes, then Update, the due invokes, destroys and the scene load.</summary>
+        public static void Frame(float seconds = 0.02f)
         {
             Input.NextFrame();
             Time.deltaTime = 0.02f * Time.timeScale;
-            now += (decimal)Time.deltaTime;
-            if (Time.timeScale > 0)
+            now += (decimal)(seconds * Time.timeScale);
+            for (; Time.timeScale > 0 && fixedTime + 0.02m <= now; fixedTime += 0.02m)
             {
                 Send("FixedUpdate");
                 PhysicsStep();
             }
+            Time.deltaTime = seconds * Time.timeScale;
             Send("Update");
             foreach (Invocation call in invokes.Where(c => c.due <= now).ToList())
             {
@@ -70,7 +71,7 @@ namespace UnityEngine
             toDestroy.Clear();
             invokes.Clear();
             touching.Clear();
-            now = 0;
+            now = fixedTime = 0;
             Time.timeScale = 1;
             activeScene = "";
             sceneToLoad = null;
