@@ -13,7 +13,7 @@ public class MultiProjectile2D : MonoBehaviour
         tempoInicial = Time.time;
 
         // Converts degrees to radians; at z 30 and velocidade 10 the velocity is about (-8.66, 5).
-        float anguloRadianos = transform.eulerAngles.z * 0.017453292f;
+        float anguloRadianos = transform.eulerAngles.z * Mathf.Deg2Rad;
         float velocidadeX, velocidadeY;
 
         velocidadeX = Mathf.Cos(anguloRadianos) * velocidade;

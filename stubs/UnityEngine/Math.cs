@@ -50,17 +50,15 @@ namespace UnityEngine
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {
             Vector3 r = q.eulerAngles;
-            float c = Mathf.Cos(r.z * Deg), s = Mathf.Sin(r.z * Deg);
+            float c = Mathf.Cos(r.z * Mathf.Deg2Rad), s = Mathf.Sin(r.z * Mathf.Deg2Rad);
             v = new Vector3(v.x * c - v.y * s, v.x * s + v.y * c, v.z);
-            c = Mathf.Cos(r.x * Deg);
-            s = Mathf.Sin(r.x * Deg);
+            c = Mathf.Cos(r.x * Mathf.Deg2Rad);
+            s = Mathf.Sin(r.x * Mathf.Deg2Rad);
             v = new Vector3(v.x, v.y * c - v.z * s, v.y * s + v.z * c);
-            c = Mathf.Cos(r.y * Deg);
-            s = Mathf.Sin(r.y * Deg);
+            c = Mathf.Cos(r.y * Mathf.Deg2Rad);
+            s = Mathf.Sin(r.y * Mathf.Deg2Rad);
             return new Vector3(v.x * c + v.z * s, v.y, v.z * c - v.x * s);
         }
-
-        const float Deg = MathF.PI / 180;
     }
 
     public struct Color
@@ -78,6 +76,8 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Deg2Rad = MathF.PI / 180;
+
         public static float Sin(float f) => MathF.Sin(f);
         public static float Cos(float f) => MathF.Cos(f);
     }
