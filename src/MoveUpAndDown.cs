@@ -6,14 +6,14 @@ public class MoveUpAndDown : MonoBehaviour
     public float velocidadeDeDeslocamento;
     public float tempoDeDeslocamento;
 
-    float aux;
+    float ultimaTroca;
     // Start is called before the first frame update
     void Start()
     {
         rgd = GetComponent<Rigidbody2D>();
         // Initial direction is upward when velocidadeDeDeslocamento is positive.
         rgd.velocity = new Vector2(0, velocidadeDeDeslocamento);
-        aux = Time.time;
+        ultimaTroca = Time.time;
     }
 
 
@@ -22,10 +22,10 @@ public class MoveUpAndDown : MonoBehaviour
     {
         // Every tempoDeDeslocamento seconds the vertical direction flips, giving a back-and-forth
         // motion.
-        if (Time.time - aux >= tempoDeDeslocamento)
+        if (Time.time - ultimaTroca >= tempoDeDeslocamento)
         {
             rgd.velocity = new Vector2(0f, -rgd.velocity.y);
-            aux = Time.time;
+            ultimaTroca = Time.time;
         }
     }
 }

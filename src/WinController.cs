@@ -8,7 +8,7 @@ public class WinController : MonoBehaviour
     public GameObject MisseisPointSpawn;
     ScoreManager scoreManager;
     public int pontosParaPassarFase;
-    bool aux;
+    bool tocouVitoria;
     int indice;
     public bool venceu;
     public string nomeDaFase;
@@ -37,8 +37,8 @@ public class WinController : MonoBehaviour
         // Runs every physics step once the target is reached; the victory sound plays once.
         if(scoreManager.GetPontos() >= pontosParaPassarFase){
             venceu = true;
-            if(!aux) audioManager.PlayOneShot(vitoria);
-            aux = true;
+            if(!tocouVitoria) audioManager.PlayOneShot(vitoria);
+            tocouVitoria = true;
             Destroy(EnemySpawn);
             WinFase.SetActive(true);
             Destroy(MisseisPointSpawn);
