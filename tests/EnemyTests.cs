@@ -4,7 +4,7 @@ using Xunit;
 public class EnemyTests : SceneTest
 {
     [Fact]
-    public void J6_EnemyDiesOnItsLastHitAndTheNextOneSpawns()
+    public void EnemyDiesOnItsLastHitAndTheNextOneSpawns()
     {
         ScoreManager score = Score();
         GameObject explosion = Obj("explosao").AsPrefab();
@@ -55,7 +55,7 @@ public class EnemyTests : SceneTest
     }
 
     [Fact]
-    public void J7_BossDiesWithTheInspectorsScoreManager()
+    public void BossDiesWithTheInspectorsScoreManager()
     {
         ScoreManager score = Score();
         GameObject boss = Obj("boss", 3, 0);
@@ -85,7 +85,7 @@ public class EnemyTests : SceneTest
     }
 
     [Fact]
-    public void J8_PigeonAndEnemyShotsDestroyEachOtherAndBoundariesRemovePigeonShots()
+    public void PigeonAndEnemyShotsDestroyEachOtherAndBoundariesRemovePigeonShots()
     {
         GameObject shot = Tagged("cocô");
         shot.AddComponent<Rigidbody2D>();
@@ -103,7 +103,7 @@ public class EnemyTests : SceneTest
     }
 
     [Fact]
-    public void J10_PlanesFlyLeftThenBobUpAndDown()
+    public void PlanesFlyLeftThenBobUpAndDown()
     {
         GameObject plane = Obj("aviao", 10, 0);
         var body = plane.AddComponent<Rigidbody2D>();
@@ -138,7 +138,7 @@ public class EnemyTests : SceneTest
     }
 
     [Fact]
-    public void J11_PlanesAndCannonsFire()
+    public void PlanesAndCannonsFire()
     {
         GameObject enemyShot = Obj("TiroInimigo").AsPrefab();
         enemyShot.AddComponent<Rigidbody2D>();
@@ -193,7 +193,7 @@ public class EnemyTests : SceneTest
     }
 
     [Fact]
-    public void J18_TheExplosionsLastEventRemovesIt()
+    public void TheExplosionsLastEventRemovesIt()
     {
         var explosion = Obj("explosao").AddComponent<DestruidorDeExplosoes>();
         Engine.Frame();

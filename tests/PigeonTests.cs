@@ -4,7 +4,7 @@ using Xunit;
 public class PigeonTests : SceneTest
 {
     [Fact]
-    public void J3_AxesSetTheVelocity()
+    public void AxesSetTheVelocity()
     {
         GameObject pigeon = Obj("Pigeon");
         var body = pigeon.AddComponent<Rigidbody2D>();
@@ -20,7 +20,7 @@ public class PigeonTests : SceneTest
     }
 
     [Fact]
-    public void J4_Fire1TriggersTheAttackAndAtirarShootsRight()
+    public void Fire1TriggersTheAttackAndAtirarShootsRight()
     {
         GameObject shot = Obj("cocô").AsPrefab();
         shot.tag = "cocô";
@@ -71,7 +71,7 @@ public class PigeonTests : SceneTest
     }
 
     [Fact]
-    public void J5_HeartsGoWithHitsAndTheLastLoadsGameOver()
+    public void HeartsGoWithHitsAndTheLastLoadsGameOver()
     {
         GameObject camera = Obj("Main Camera", 0, 10);
         Obj("hpOffset", -8, 14);

@@ -4,7 +4,7 @@ using Xunit;
 public class ScreenTests : SceneTest
 {
     [Fact]
-    public void J1_SplashLoadsTheStartMenuOnEnter()
+    public void SplashLoadsTheStartMenuOnEnter()
     {
         Obj("splash").AddComponent<PlayGame>();
         Press("escape");
@@ -14,7 +14,7 @@ public class ScreenTests : SceneTest
     }
 
     [Fact]
-    public void J2_StartButtonLoadsStage1()
+    public void StartButtonLoadsStage1()
     {
         Obj("menu").AddComponent<ChamarFase1>().ChamarPrimeiraFase();
         Engine.Frame();
@@ -22,7 +22,7 @@ public class ScreenTests : SceneTest
     }
 
     [Fact]
-    public void J15_GameOverReturnsToSplashOnEnter()
+    public void GameOverReturnsToSplashOnEnter()
     {
         Obj("game over").AddComponent<GameOverController>();
         Run(1);
@@ -32,7 +32,7 @@ public class ScreenTests : SceneTest
     }
 
     [Fact]
-    public void J16_VictoryLeadsToTheCredits()
+    public void VictoryLeadsToTheCredits()
     {
         Obj("button").AddComponent<vencer>().ChamarYouWin();
         Engine.Frame();
@@ -46,7 +46,7 @@ public class ScreenTests : SceneTest
     }
 
     [Fact]
-    public void J17_CreditsScrollUpThenReturnToSplash()
+    public void CreditsScrollUpThenReturnToSplash()
     {
         GameObject credits = Obj("créditos");
         var body = credits.AddComponent<Rigidbody2D>();

@@ -5,7 +5,7 @@ using Xunit;
 public class StageTests : SceneTest
 {
     [Fact]
-    public void J9_SpawnersPlaceObjectsOnTime()
+    public void SpawnersPlaceObjectsOnTime()
     {
         GameObject missile = Obj("missil").AsPrefab();
         missile.AddComponent<Rigidbody2D>();
@@ -39,7 +39,7 @@ public class StageTests : SceneTest
     }
 
     [Fact]
-    public void J12_ThePlacarShowsThePoints()
+    public void ThePlacarShowsThePoints()
     {
         ScoreManager score = Score();
         score.placar.text = "placar";
@@ -51,7 +51,7 @@ public class StageTests : SceneTest
     }
 
     [Fact]
-    public void J13_ReachingThePointsWinsTheStageAndGlidesThePigeonOut()
+    public void ReachingThePointsWinsTheStageAndGlidesThePigeonOut()
     {
         ScoreManager score = Score();
         Obj("WinFase");
@@ -98,7 +98,7 @@ public class StageTests : SceneTest
     }
 
     [Fact]
-    public void J14_EscapePausesAndResumesAndQuitReturnsToSplash()
+    public void EscapePausesAndResumesAndQuitReturnsToSplash()
     {
         var pause = Obj("PauseMenu").AddComponent<PauseController>();
         pause.canvas = Obj("menu").AddComponent<Canvas>();
