@@ -18,9 +18,8 @@ public class Créditos : MonoBehaviour
     {
         // Forces a steady upward scroll while keeping any horizontal velocity.
         rgd.velocity = new Vector2(rgd.velocity.x, 0.7f);
-        float tempoAtual = Time.time;
         // Returns to the splash scene after tempoDeVida seconds of scrolling.
-        if(tempoAtual - tempoInicial >= tempoDeVida){
+        if(Time.time - tempoInicial >= tempoDeVida){
             SceneManager.LoadScene("screnn splash");
         }
     }

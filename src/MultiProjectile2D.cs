@@ -26,8 +26,7 @@ public class MultiProjectile2D : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float tempoAtual = Time.time;
-        if (tempoAtual - tempoInicial >= tempoDeVida)
+        if (Time.time - tempoInicial >= tempoDeVida)
         {
             Destroy(gameObject);
         }

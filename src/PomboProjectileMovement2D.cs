@@ -20,8 +20,7 @@ public class PomboProjectileMovement2D : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float tempoAtual = Time.time;
-        if (tempoAtual - tempoInicial >= tempoDeVida)
+        if (Time.time - tempoInicial >= tempoDeVida)
         {
             Destroy(gameObject);
         }

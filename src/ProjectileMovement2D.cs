@@ -18,9 +18,8 @@ public class ProjectileMovement2D : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float tempoAtual = Time.time;
         // Destroys the object once tempoDeVida has passed since Start.
-        if(tempoAtual - tempoInicial >= tempoDeVida){
+        if(Time.time - tempoInicial >= tempoDeVida){
             Destroy(gameObject);
         }
     }

@@ -14,9 +14,8 @@ public class youWin : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        float tempoAtual = Time.time;
         // After tempoDeVida seconds the victory screen moves on to the credits.
-        if(tempoAtual - tempoInicial >= tempoDeVida){
+        if(Time.time - tempoInicial >= tempoDeVida){
             SceneManager.LoadScene("créditos");
         }
     }
